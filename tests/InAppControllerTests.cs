@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One class: the jobs share static state.
+// One class: the tests share static state.
 public class InAppControllerTests : IDisposable
 {
     readonly StringWriter log = new();
